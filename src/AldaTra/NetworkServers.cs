@@ -27,13 +27,13 @@ namespace AldaTra
                     }
                     else
                     {
-                        ServerCommunication.SendRequest("LOGERROR;Unable to connect to network server with IP " + ipAddress + ". Server is offline.");
+                        HttpPost.SendPostRequest("LOGERROR;Unable to connect to network server with IP " + ipAddress + ". Server is offline.");
                         Logging.WriteLog(1, "ERROR: Unable to connect to network server with IP " + ipAddress + ". Server is offline.", "error");
                     }
                 }
                 catch (Phidget22.PhidgetException ex)
                 {
-                    ServerCommunication.SendRequest("LOGERROR;Unable to connect to network server with IP " + ipAddress + " due to the following error: " + Convert.ToString(ex.Message));
+                    HttpPost.SendPostRequest("LOGERROR;Unable to connect to network server with IP " + ipAddress + " due to the following error: " + Convert.ToString(ex.Message));
                     Logging.WriteLog(1, "ERROR: Unable to connect to network server with IP " + ipAddress + " due to the following error:", "error");
                     Logging.WriteLog(1, ex.Message, "error");
                 }

@@ -28,18 +28,18 @@ namespace AldaTra
                     }
 
                     // Update the state of the output port on the server
-                    ServerCommunication.SendRequest("UPDATEOUTPUTVALUE;" + itemAddress + ";" + Convert.ToString(state));
+                    HttpPost.SendPostRequest("UPDATEOUTPUTVALUE;" + itemAddress + ";" + Convert.ToString(state));
                     Logging.WriteLog(2, "Successfully changed state to " + Convert.ToString(state) + " for output port with address " + Convert.ToString(deviceID) + ".", "success");
                 }
                 else
                 {
-                    ServerCommunication.SendRequest("LOGERROR;Unable to change state for output port with addres " + Convert.ToString(deviceID) + ". Device not attached.");
+                    HttpPost.SendPostRequest("LOGERROR;Unable to change state for output port with addres " + Convert.ToString(deviceID) + ". Device not attached.");
                     Logging.WriteLog(1, "ERROR: Unable to change state for output port with address " + Convert.ToString(deviceID) + ". Device not attached.", "error");
                 }
             }
             catch (Exception ex)
             {
-                ServerCommunication.SendRequest("LOGERROR;Unable to change state for output port with address " + Convert.ToString(deviceID) + " due to the following reason: " + ex.Message);
+                HttpPost.SendPostRequest("LOGERROR;Unable to change state for output port with address " + Convert.ToString(deviceID) + " due to the following reason: " + ex.Message);
                 Logging.WriteLog(1, "ERROR: Unable to change state for output port with address " + Convert.ToString(deviceID) + " due to the following reason:", "error");
                 Logging.WriteLog(1, ex.Message, "error");
             }
