@@ -23,11 +23,13 @@ namespace AldaTra.Tests
         public void OutputPortSwitchesOnReportsAndSwitchesOffAfterCloseAfter()
         {
             Commands.ProcessCommand("""{"command":"ADDOUTPUTPORT","serialNumber":525284,"hubPort":0,"channel":1}""");
-            Commands.ProcessCommand("""{"command":"CHANGESTATEONOUTPUTPORT","serialNumber":525284,"hubPort":0,"channel":1,"state":true,"closeAfter":300}""");
+            Commands.ProcessCommand("""{"command":"CHANGESTATEONOUTPUTPORT","serialNumber":525284,"hubPort":0,"channel":1,"state":true,"closeAfter":1000}""");
 
             Assert.True(Devices.outputDevices[52528401].State);
-            Assert.Equal("UPDATEOUTPUTVALUE;525284-0-1;True", NextCommand());
-            Assert.Equal("UPDATEOUTPUTVALUE;525284-0-1;False", NextCommand());
+            // Both reports are sent without waiting for each other, so they may reach the server in either order
+            string[] reports = { NextCommand(), NextCommand() };
+            Assert.Contains("UPDATEOUTPUTVALUE;525284-0-1;True", reports);
+            Assert.Contains("UPDATEOUTPUTVALUE;525284-0-1;False", reports);
             Assert.False(Devices.outputDevices[52528401].State);
         }
 
@@ -48,16 +50,20 @@ namespace AldaTra.Tests
         {
             Commands.ProcessCommand("""{"command":"CHANGESTATEONOUTPUTPORT","serialNumber":999,"hubPort":0,"channel":0,"state":true,"closeAfter":0}""");
             Assert.Contains("ERROR: Unable to change state for output port with address 99900 due to the following reason:", ReadLog());
+            Assert.StartsWith("LOGERROR;", NextCommand());
 
             Devices.outputDevices[99911] = new Phidget22.DigitalOutput();
             Commands.ProcessCommand("""{"command":"CHANGESTATEONOUTPUTPORT","serialNumber":999,"hubPort":1,"channel":1,"state":true,"closeAfter":0}""");
             Assert.Contains("ERROR: Unable to change state for output port with address 99911. Device not attached.", ReadLog());
+            Assert.StartsWith("LOGERROR;", NextCommand());
 
             Commands.ProcessCommand("""{"command":"REBOOT"}""");
             Assert.Contains("ERROR: Unknown command received: {\"command\":\"REBOOT\"}", ReadLog());
+            Assert.StartsWith("LOGERROR;", NextCommand());
 
             Commands.ProcessCommand("REBOOT");
             Assert.Contains("ERROR: Unable to process command REBOOT due to the following error:", ReadLog());
+            Assert.StartsWith("LOGERROR;", NextCommand());
         }
     }
 }
