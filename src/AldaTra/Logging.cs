@@ -12,7 +12,7 @@ namespace AldaTra
                 // Save the log entry to the log file to keep track of message
                 try
                 {
-                    StreamWriter w = new StreamWriter(Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), "log.txt"), true);
+                    StreamWriter w = new StreamWriter(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log.txt"), true);
                     DateTime now = DateTime.Now;
                     w.WriteLine(now.ToString("yyyy-MM-dd HH:mm:ss") + " - " + logData);
                     w.Dispose();
@@ -48,7 +48,7 @@ namespace AldaTra
         {
             try
             {
-                StreamWriter w = new StreamWriter(Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), "printLog.txt"), true);
+                StreamWriter w = new StreamWriter(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "printLog.txt"), true);
                 w.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " - " + logData);
                 w.Dispose();
             }
@@ -62,7 +62,7 @@ namespace AldaTra
         {
             try
             {
-                StreamWriter w = new StreamWriter(Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), "lefseLog.txt"), true);
+                StreamWriter w = new StreamWriter(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "lefseLog.txt"), true);
                 w.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " - " + logData);
                 w.Dispose();
             }
@@ -76,7 +76,7 @@ namespace AldaTra
         {
             try
             {
-                StreamWriter w = new StreamWriter(Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), "localLog.txt"), true);
+                StreamWriter w = new StreamWriter(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "localLog.txt"), true);
                 w.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " - " + logData);
                 w.Dispose();
             }
@@ -90,7 +90,7 @@ namespace AldaTra
         {
             try
             {
-                StreamWriter w = new StreamWriter(Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), "displayLog.txt"), true);
+                StreamWriter w = new StreamWriter(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "displayLog.txt"), true);
                 w.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " - " + logData);
                 w.Dispose();
             }
@@ -104,7 +104,7 @@ namespace AldaTra
         {
             try
             {
-                StreamWriter w = new StreamWriter(Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), "responseLog.txt"), true);
+                StreamWriter w = new StreamWriter(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "responseLog.txt"), true);
                 w.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " - " + logData);
                 w.Dispose();
             }

@@ -14,7 +14,7 @@ namespace AldaTra
         public static void LoadSettings()
         {
             // Read the settings from settings.json beside the program
-            dynamic settings = JsonConvert.DeserializeObject(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), "settings.json")));
+            dynamic settings = JsonConvert.DeserializeObject(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "settings.json")));
             apiKey = settings.apiKey;
             terminalId = settings.terminalId;
             primaryServerAddress = settings.primaryServerAddress;
