@@ -23,7 +23,7 @@ namespace AldaTra
             }
             catch (Phidget22.PhidgetException ex)
             {
-                HttpPost.SendPostRequest("LOGERROR;Unable to open output port with address " + Convert.ToString(deviceID) + " due to the following error: " + Convert.ToString(ex.Message));
+                HttpPost.SendPostRequest("LOGERROR;Unable to open output port with address " + Convert.ToString(deviceID) + " due to the following error: " + ex.Message);
                 Logging.WriteLog(1, "ERROR: Unable to open output port with address " + Convert.ToString(deviceID) + " due to the following error:", "error");
                 Logging.WriteLog(1, ex.Message, "error");
             }

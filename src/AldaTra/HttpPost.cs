@@ -22,7 +22,7 @@ namespace AldaTra
             {
                 var values = new Dictionary<string, string>
                 {
-                    { "apiKey", Convert.ToString(Settings.apiKey) },
+                    { "apiKey", Settings.apiKey },
                     { "terminalId", Convert.ToString(Settings.terminalId) },
                     { "command", inputCommand }
                 };

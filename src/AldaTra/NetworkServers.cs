@@ -22,7 +22,7 @@ namespace AldaTra
                     if (NetworkServers.PingHost(ipAddress))
                     {
                         Phidget22.Net.AddServer(ipAddress, ipAddress, port, password, 0);
-                        ConnectedNetworkServers.Add(Convert.ToString(networkServer.ipAddress));
+                        ConnectedNetworkServers.Add(ipAddress);
                         Logging.WriteLog(2, "Successfully connected to network server with IP " + ipAddress + ".", "success");
                     }
                     else
@@ -33,7 +33,7 @@ namespace AldaTra
                 }
                 catch (Phidget22.PhidgetException ex)
                 {
-                    HttpPost.SendPostRequest("LOGERROR;Unable to connect to network server with IP " + ipAddress + " due to the following error: " + Convert.ToString(ex.Message));
+                    HttpPost.SendPostRequest("LOGERROR;Unable to connect to network server with IP " + ipAddress + " due to the following error: " + ex.Message);
                     Logging.WriteLog(1, "ERROR: Unable to connect to network server with IP " + ipAddress + " due to the following error:", "error");
                     Logging.WriteLog(1, ex.Message, "error");
                 }

@@ -8,7 +8,7 @@ namespace AldaTra
         public static void ChangeStateOnOutputPort(int serialNumber, int hubPort, int channel, bool state, int closeAfter)
         {
             int deviceID = Convert.ToInt32(serialNumber.ToString() + hubPort.ToString() + channel.ToString());
-            string itemAddress = Convert.ToString(serialNumber.ToString() + "-" + hubPort.ToString() + "-" + channel.ToString());
+            string itemAddress = serialNumber.ToString() + "-" + hubPort.ToString() + "-" + channel.ToString();
 
             // Get the output port from the Devices 
             try
@@ -21,7 +21,7 @@ namespace AldaTra
                     if (state && closeAfter != 0)
                     {
                         Timer outputTimer = new Timer();
-                        outputTimer.Interval = Convert.ToDouble(closeAfter);
+                        outputTimer.Interval = closeAfter;
                         outputTimer.Elapsed += new ElapsedEventHandler((sender, e) => CloseOutputPortTimer(sender, e, serialNumber, hubPort, channel));
                         outputTimer.AutoReset = false;
                         outputTimer.Start();
@@ -60,7 +60,7 @@ namespace AldaTra
                 try
                 {
                     Timer pulseTimer = new Timer();
-                    pulseTimer.Interval = Convert.ToDouble(pulseExecuteDelay);
+                    pulseTimer.Interval = pulseExecuteDelay;
                     pulseTimer.Elapsed += new ElapsedEventHandler((sender, e) => PulseOutputPortTimer(sender, e, serialNumber, hubPort, channel, closeAfter));
                     pulseTimer.AutoReset = false;
                     pulseTimer.Start();
